@@ -37,6 +37,8 @@ namespace MagVisualizerThing
             Hooking.OnPostFireGun += OnFire;
         }
 
+        private void OnDestroy() => Hooking.OnPostFireGun -= OnFire;
+
         // subscribed to OnPostFireGun
         public void OnFire(Gun instance)
         {
@@ -50,7 +52,7 @@ namespace MagVisualizerThing
             Transform rounds = mag.gameObject.transform.Find("MagazineData/Case_9mm (1)");
         
             // The child name is built from the current ammo count, e.g. 5 gives "Case_9mm (5)".
-            GameObject rcase = rounds.Find($"Case_9mm ({mag._ammoCount})").gameObject;
+            GameObject rcase = rounds?.Find($"Case_9mm ({mag._ammoCount})")?.gameObject;
             rcase?.SetActive(false);
         }
     }

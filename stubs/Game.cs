@@ -7,11 +7,11 @@ using ModThatIsNotMod;
 using StressLevelZero.Props.Weapons;
 using UnityEngine;
 
-// The game's part: the gun fires an N-round magazine empty; after each shot, print the cases shown.
+// The game's part (args N [M]): fire an N-round magazine with cases up to M; print those shown.
 int n = int.Parse(args[0]);
 var mag = new Magazine { _ammoCount = n };
 var case1 = new GameObject().transform;
-for (int i = 2; i <= n; i++) case1.children[$"Case_9mm ({i})"] = new GameObject().transform;
+for (int i = 2; i <= int.Parse(args[^1]); i++) case1.children[$"Case_9mm ({i})"] = new GameObject().transform;
 new GameObject(mag).transform.children["MagazineData/Case_9mm (1)"] = case1;
 var gun = new Gun();
 gun.magazineSocket.magazine = mag;
